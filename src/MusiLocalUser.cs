@@ -245,7 +245,7 @@ internal class MusiLocalUser : UnityEngine.SocialPlatforms.IUserProfile
         UserQuest = item.IsFaulted ? Quest.Empty : item.Result;
     }
 
-    public List<EventDelegate> OnQuestProgressChange;
+    public List<EventDelegate> OnQuestProgressChange = new List<EventDelegate>();
 
     private string _userName;
 

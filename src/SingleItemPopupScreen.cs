@@ -243,7 +243,7 @@ internal class SingleItemPopupScreen : MonoBehaviour
 			}	
 				UserCoinLabel.text = MusiLocalUser.LocalUser.CoinCount.ToString();
 				UserCoinLabel.gameObject.SetActive(true);
-				MusiLocalUser.OnCoinCountChanged -= OnCoinCountChanged;
+				MusiLocalUser.OnCoinCountChanged += OnCoinCountChanged;
 				UserMoney.SetActive(true);
 				break;
 				
@@ -255,7 +255,7 @@ internal class SingleItemPopupScreen : MonoBehaviour
 			}	
 				UserCrystalLabel.text = MusiLocalUser.LocalUser.CrystalCount.ToString();
 				UserCrystalLabel.gameObject.SetActive(true);
-				MusiLocalUser.OnCoinCountChanged -= OnCoinCountChanged;
+				MusiLocalUser.OnCrystalCountChanged += OnCrystalCountChanged;
 				UserMoney.SetActive(true);
 				break;
 			}

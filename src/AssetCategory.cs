@@ -1,0 +1,7 @@
+public enum AssetCategory
+{
+    Crystal,
+    Addon,
+    Ship,
+    Ammo
+}

@@ -1,0 +1,5 @@
+public enum AssetCurrency
+{
+    Coin,
+    Crystal
+}

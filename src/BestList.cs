@@ -1,0 +1,5 @@
+using System.Collections.Generic;
+
+class BestList<T> : List<T>
+{
+}

@@ -1,0 +1,4 @@
+public static class DifficultyLevel
+{
+    public static int CurrentDifficulty;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GoFullScreen : MonoBehaviour
+{
+    public Camera CameraToUse;
+}

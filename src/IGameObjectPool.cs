@@ -1,0 +1,5 @@
+interface IGameObjectPool
+{
+    void Virtualize(MonoPoolObject obj);
+    void EnableObject(MonoPoolObject obj, bool enable);
+}

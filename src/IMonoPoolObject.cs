@@ -1,0 +1,5 @@
+interface IMonoPoolObject
+{
+    void VirtualizeObject();
+    void DevirtualizeObject();
+}

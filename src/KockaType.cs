@@ -1,0 +1,5 @@
+public enum KockaType
+{
+    Normal,
+    Block
+}

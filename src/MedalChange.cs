@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MedalChange : MonoBehaviour
+{
+    public static MedalChange Current;
+    public bool GodModeOn;
+
+    void Awake()
+    {
+        Current = this;
+    }
+}

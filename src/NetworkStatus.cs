@@ -1,0 +1,8 @@
+namespace MeldeNor.Networking
+{
+    public enum NetworkStatus
+    {
+        Offline,
+        Online
+    }
+}

@@ -1,0 +1,4 @@
+public class Quest
+{
+    public static readonly Quest Empty = new Quest();
+}

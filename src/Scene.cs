@@ -1,0 +1,5 @@
+public enum Scene
+{
+    Menu,
+    Ingame
+}

@@ -1,0 +1,7 @@
+public static class Settings
+{
+    public static class Tutorial
+    {
+        public static bool TutorialQuest;
+    }
+}

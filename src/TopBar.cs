@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TopBar : MonoBehaviour
+{
+    public TweenScale ScaleTween;
+}

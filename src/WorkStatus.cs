@@ -1,0 +1,7 @@
+public enum WorkStatus
+{
+    Running,
+    RanToCompletion,
+    Faulted,
+    Canceled
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Which scene is loaded.
+/// </summary>
+public static class movingscript
+{
+    public static Scene CurrentLevel;
+}
