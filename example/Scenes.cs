@@ -30,12 +30,7 @@ static class Scenes
     /// </summary>
     public static GameObjectPool<CubeScript> BuildInGame()
     {
-        EngineLoop.Clear();
-        movingscript.CurrentLevel = Scene.Ingame;
-        var root = new GameObject("Ingame");
-        root.SetActive(false);
-        AddonHud(root);
-        ShipObject(root);
+        var root = NewScene(Scene.Ingame);
         var hud = Fill(Add<HUDManagerScript>(root, "HUD"));
         Fill(hud.TopBar);
         hud.TopBar.ScaleTween.from = new Vector3(1.2f, 1.2f, 1f);
@@ -66,12 +61,7 @@ static class Scenes
     /// </summary>
     public static SingleItemPopupScreen BuildMenu()
     {
-        EngineLoop.Clear();
-        movingscript.CurrentLevel = Scene.Menu;
-        var root = new GameObject("Menu");
-        root.SetActive(false);
-        AddonHud(root);
-        ShipObject(root);
+        var root = NewScene(Scene.Menu);
         Add<MenuManager>(root, "MenuManager");
         Add<MenuManagerExtend>(root, "MenuManagerExtend").NoUserImage = new Texture2D(64, 64);
         Add<PopupScreenManager>(root, "PopupScreenManager");
@@ -98,6 +88,21 @@ static class Scenes
         root.SetActive(true);
         store.gameObject.SetActive(false);
         return popup;
+    }
+
+    /// <summary>
+    /// Replaces the loaded scene with a new one, inactive while it is wired, holding the ship and
+    /// its addon indicator that both scenes have.
+    /// </summary>
+    static GameObject NewScene(Scene scene)
+    {
+        EngineLoop.Clear();
+        movingscript.CurrentLevel = scene;
+        var root = new GameObject(scene.ToString());
+        root.SetActive(false);
+        AddonHud(root);
+        ShipObject(root);
+        return root;
     }
 
     /// <summary>
