@@ -17,7 +17,7 @@ public class AddonIndicator : MonoBehaviour
 		Current = this;
 	}
 
-	void OnDestory()
+	void OnDestroy()
 	{
 		Current = null;
 	}

@@ -16,9 +16,9 @@ public class IngamePositionIndicator : MonoBehaviour
     public static IngamePositionIndicator Current;
     IngamePositionData[] _ingameFeedback;
     Work _getServerData;
-    int _lastI;
+    int _lastI = -1;
 
-    public void OnDestory()
+    public void OnDestroy()
     {
         Current = null;
         if (_getServerData != null)

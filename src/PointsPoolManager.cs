@@ -46,10 +46,8 @@ class PointsPoolManager : MonoBehaviour
 
         GainedPointPoolObject gpp = pool.Get ();
         gpp.realPoint = value;
-        // The label text shows the raw amount even when realPoint carries the normalised
-        // difference.
-        gpp.point = amount;
-        gpp.Label.text = "+" + amount;
+        gpp.point = value;
+        gpp.Label.text = "+" + value;
         if (SpawnLeft)
             gpp.GetComponent<Animation> ().Play ("MiniLabelAnimLeft");
         else

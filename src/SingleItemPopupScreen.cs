@@ -148,7 +148,9 @@ internal class SingleItemPopupScreen : MonoBehaviour
 		model.transform.localPosition = Vector3.zero;
 		model.transform.localScale = Vector3.one * firstPreviewShipScale;
 		
-		model.GetComponentInChildren<RotateObject>().enabled = true;
+		if (model.GetComponentInChildren<RotateObject>() != null) {
+			model.GetComponentInChildren<RotateObject>().enabled = true;
+		}
 		
 		ParticleSystem[] particleSystems = model.GetComponentsInChildren<ParticleSystem>();
 

@@ -108,10 +108,7 @@ public class OnlineTests
         Assert.Equal(2, told);
     }
 
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void RankIndicatorShowsTheRankReachedOnAFoundTrack(bool found)
+    static IngamePositionIndicator BuildRankIndicator()
     {
         Settings.Tutorial.TutorialQuest = true;
         NetworkController.Status = NetworkStatus.Online;
@@ -125,8 +122,16 @@ public class OnlineTests
         };
         Scenes.BuildInGame();
         Settings.Tutorial.TutorialQuest = false;
-        var indicator = IngamePositionIndicator.Current;
         Frames.Run(3);
+        return IngamePositionIndicator.Current;
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void RankIndicatorShowsTheRankReachedOnAFoundTrack(bool found)
+    {
+        var indicator = BuildRankIndicator();
         MusicData.Current.Track.Found = found;
         MusicData.Current.Track.DatabaseId = "t-77";
         Frames.Run(6);
@@ -135,6 +140,18 @@ public class OnlineTests
         Assert.Equal(found, indicator.Tweener.enabled);
         Assert.Equal(found ? "Silver" : null, indicator.PositionLabel.text);
         Assert.Equal(found, indicator.Scaler.enabled);
+    }
+
+    [Fact]
+    public void DestroyedRankIndicatorStopsItsFetch()
+    {
+        var indicator = BuildRankIndicator();
+        UnityEngine.Object.Destroy(indicator.gameObject);
+        MusicData.Current.Track.Found = true;
+        MusicData.Current.Track.DatabaseId = "t-77";
+        Frames.Run(6);
+        Assert.Null(IngamePositionIndicator.Current);
+        Assert.False(indicator.Tweener.enabled);
     }
 
     [Fact]

@@ -83,7 +83,7 @@ public class PoolTests
         points.OnPointCollected(2);
         var label = points.GetComponentsInChildren<GainedPointPoolObject>().Single();
         Assert.Equal(120, label.realPoint);
-        Assert.Equal("+1234", label.Label.text);
+        Assert.Equal("+120", label.Label.text);
         Frames.Run(30, 0.05f);
         Assert.Equal(120, score.DisplayedScore);
     }

@@ -100,12 +100,26 @@ public class StoreTests
         var popup = Open(1, PopupScreenType.BuyOnScreen, 0, unlock: true);
         var ship = AssetManager.Current.GetItemById(1);
         Assert.Equal("Falcon", popup.ItemNameLabel.text);
+        Assert.True(popup.ItemContainer.GetComponentInChildren<RotateObject>().enabled);
         Assert.True(popup.UnlockedLabel.activeSelf);
         Assert.Equal(1, popup.ItemContainer.transform.childCount);
         Assert.Same(InGameRewardScreenFix.Current.RewardCamera, popup.PopupGoFullScreen.CameraToUse);
         popup.GotoStoreButtonClicked();
         Assert.Same(ship, StoreScreen.Redirect);
         Assert.True(StoreScreen.Current.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void UnlockScreenShowsAModelThatDoesNotRotate()
+    {
+        Scenes.LogIn(0, 0, 0);
+        var popup = Scenes.BuildMenu();
+        var ship = AssetManager.Current.GetItemById(1);
+        Object.Destroy(ship.StorePrefab.GetComponent<RotateObject>());
+        popup.Initialize(ship, true, PopupScreenType.BuyOnScreen);
+        Frames.Run(3);
+        Assert.Equal("Falcon", popup.ItemNameLabel.text);
+        Assert.Equal(1, popup.ItemContainer.transform.childCount);
     }
 
     [Fact]
