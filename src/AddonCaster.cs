@@ -8,11 +8,6 @@ public class AddonCaster : MonoBehaviour
 
     private AddonLimiter ShownLimiter; // The one to show on display
 
-    public AddonCaster()
-    {
-
-    }
-
     // Should addon be shown as available?
     public bool IsAvailable()
     {

@@ -12,7 +12,6 @@ class CollisionWarningEventArgs : EventArgs
     /// song at 12.0 s gives 0.5.
     /// </summary>
     public CollisionWarningEventArgs (CubeScript cube)
-        : base ()
     {
         Cube = cube;
         TimeDifference = cube.DobozTime - AudioSourcePlus.Current.playTime;

@@ -5,10 +5,6 @@ internal class PopupButton : Button
 {
     Popup parentPopup;
 
-    public PopupButton() : base()
-    {
-    }
-
     public Popup ParentPopup
     {
         get
@@ -25,7 +21,7 @@ internal class PopupButton : Button
     {
         base.Awake();
 
-        Click += new EventHandler(ClickHandler);
+        Click += ClickHandler;
     }
 
     protected override void Start()

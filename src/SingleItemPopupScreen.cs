@@ -459,7 +459,7 @@ internal class SingleItemPopupScreen : MonoBehaviour
 		ErrorPopup.SetActive(true);
 		
 		// Closing the error popup closes this screen as well. The handler fires once.
-		EventDelegate.Add(ErrorPopup.GetComponent<ErrorFeedbackPopup>().OnPopupClosed, new EventDelegate.Callback(CloseButtonClicked), true);
+		EventDelegate.Add(ErrorPopup.GetComponent<ErrorFeedbackPopup>().OnPopupClosed, CloseButtonClicked, true);
 	}
 	
 	public void InactivateBuyButton()
