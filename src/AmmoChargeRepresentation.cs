@@ -24,13 +24,13 @@ public class AmmoChargeRepresentation : MonoBehaviour
         // Clamping keeps the percentage between 0 and 1 so the bar count never exceeds 10.
         currentAmmo = Utils.Clamp(currentAmmo, 0, maxAmmo);
 
-        float currentPercentage = ((float)currentAmmo) / ((float)maxAmmo);
+        float currentPercentage = (float)currentAmmo / maxAmmo;
 
-        float currentPercentageScaled = currentPercentage * ((float)10);
+        float currentPercentageScaled = currentPercentage * 10;
 
         int barsToBeFIlled = (int)currentPercentageScaled;
 
-        float remainder = currentPercentageScaled - (float)barsToBeFIlled; //mennyire legyen felkenve a sáv
+        float remainder = currentPercentageScaled - barsToBeFIlled; //mennyire legyen felkenve a sáv
 
         Utils.Printf("currentPercentage: {0}", currentPercentage);
         Utils.Printf("currentPercentageScaled: {0}", currentPercentageScaled);

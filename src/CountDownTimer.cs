@@ -39,7 +39,6 @@ class CountDownTimer : MonoBehaviour {
 
 	string ConvertTimeIntToString(int time) {
 		TimeSpan intToTime = TimeSpan.FromSeconds(time);
-		string timeToString = string.Format("{0:D2}:{1:D2}:{2:D2}:{3:D2}", intToTime.Days, intToTime.Hours, intToTime.Minutes, intToTime.Seconds);
-		return timeToString;
+		return string.Format("{0:D2}:{1:D2}:{2:D2}:{3:D2}", intToTime.Days, intToTime.Hours, intToTime.Minutes, intToTime.Seconds);
 	}
 }

@@ -62,7 +62,7 @@ class GameObjectPool <T> : IEnumerable, IGameObjectPool, IEnumerable<T> where T 
 
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator ()
     {
-        return ((IEnumerable)Pool).GetEnumerator ();
+        return Pool.GetEnumerator ();
     }
 
     void IGameObjectPool.EnableObject (MonoPoolObject obj, bool enable)
@@ -140,7 +140,7 @@ class GameObjectPool <T> : IEnumerable, IGameObjectPool, IEnumerable<T> where T 
 
     public IEnumerator<T> GetEnumerator ()
     {
-        return (IEnumerator<T>)Pool.GetEnumerator ();
+        return Pool.GetEnumerator ();
     }
 
     protected void EnableObject (MonoPoolObject obj, bool enable)

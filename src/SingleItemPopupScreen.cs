@@ -217,7 +217,7 @@ internal class SingleItemPopupScreen : MonoBehaviour
 			// Percent off, rounded to a whole number. Example: Price 200, SalePrice 150 gives (1 -
 			// 0.75) * 100 = 25, shown as "-25%". Convert.ToInt32 rounds halves to even, so 12.5
 			// shows as "-12%".
-			float SaleItemPercentage = (1-((float)item.SalePrice/(float)item.Price))*100;
+			float SaleItemPercentage = (1-((float)item.SalePrice/item.Price))*100;
 			string displayPercent = "-" + Convert.ToInt32(SaleItemPercentage) + "%";
 			SaleLabel.text = displayPercent;
 			SaleTween.PlayForward();
@@ -239,10 +239,8 @@ internal class SingleItemPopupScreen : MonoBehaviour
 			switch (item.Currency)
 			{
 			case AssetCurrency.Coin:
-			{	int i = 0;
-				BuyCurrencies[i].SetActive(true);
-				UserCurrencies[i].SetActive(true);
-			}	
+				BuyCurrencies[0].SetActive(true);
+				UserCurrencies[0].SetActive(true);
 				UserCoinLabel.text = MusiLocalUser.LocalUser.CoinCount.ToString();
 				UserCoinLabel.gameObject.SetActive(true);
 				MusiLocalUser.OnCoinCountChanged += OnCoinCountChanged;
@@ -250,11 +248,8 @@ internal class SingleItemPopupScreen : MonoBehaviour
 				break;
 				
 			case AssetCurrency.Crystal:
-			{
-					int i = 1;
-				BuyCurrencies[i].SetActive(true);
-				UserCurrencies[i].SetActive(true);
-			}	
+				BuyCurrencies[1].SetActive(true);
+				UserCurrencies[1].SetActive(true);
 				UserCrystalLabel.text = MusiLocalUser.LocalUser.CrystalCount.ToString();
 				UserCrystalLabel.gameObject.SetActive(true);
 				MusiLocalUser.OnCrystalCountChanged += OnCrystalCountChanged;
