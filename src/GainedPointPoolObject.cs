@@ -9,12 +9,12 @@ class GainedPointPoolObject : MonoPoolObject
     public UILabel Label;
     public float point;
     public static int ActiveGainedPointPoolObjects;
-    bool enabled;
+    bool updateEnabled;
     public int realPoint;
 
     void Update ()
     {
-        if (!enabled ||  Utils.Approximately (realPoint, 0.0f) || !FrameScheduler.Instance.ShouldRun(true))
+        if (!updateEnabled ||  Utils.Approximately (realPoint, 0.0f) || !FrameScheduler.Instance.ShouldRun(true))
             return;
         // Both values decay toward zero by a frame-rate-scaled step; partitioned frames multiply
         // the step because updates run less often.
@@ -40,7 +40,7 @@ class GainedPointPoolObject : MonoPoolObject
     public void EnableUpdate ()
     {
         ActiveGainedPointPoolObjects++;
-        enabled = true;
+        updateEnabled = true;
     }
 
     protected override void OnVirtualized ()
@@ -50,7 +50,7 @@ class GainedPointPoolObject : MonoPoolObject
         if (--ActiveGainedPointPoolObjects == 0)
             HUDManagerScript.Current.TopBar.ScaleTween.Play(false);
         base.OnVirtualized ();
-        enabled = false;
+        updateEnabled = false;
         Label.text = string.Empty;
         point = 0;
     }
