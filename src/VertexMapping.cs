@@ -26,7 +26,7 @@ class VertexMapping
     {
         if (index >= _points.Length - 1)
             return false;
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < VertexCount; i++)
         {
             vertices[i] = _points[index + i / 2] + (i % 2 == 0 ? Vector3.zero - _halfWidth : _halfWidth);
             uvs[i] = new Vector2(i % 2, index + i / 2);
